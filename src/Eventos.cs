@@ -1,0 +1,6 @@
+public enum Eventos {
+	English,
+	Spanish,
+	Ranking,
+	Conquistas
+}
