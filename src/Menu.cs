@@ -73,9 +73,7 @@ public class Menu : MonoBehaviour {
 		for(int i = pagina * 5; i < placares.Count && i < pagina * 5 + 5; i++){
 			texto += (i + 1) + ". " + placares[i].Key + " " + placares[i].Value + "\n";
 		}
-		tk2dTextMesh txt = GameObject.Find("txtRanking").GetComponent<tk2dTextMesh>();
-		txt.text = texto.TrimEnd('\n');
-		txt.Commit();
+		Escrever("txtRanking", texto.TrimEnd('\n'));
 	}
 	#endregion
 	
@@ -89,9 +87,7 @@ public class Menu : MonoBehaviour {
 		}
 	}
 	public void SelectConquista(int n){
-		tk2dTextMesh txt = GameObject.Find("txtConquista").GetComponent<tk2dTextMesh>();
-		txt.text = (string)Conquistas.conquistas[n]["nome"];
-		txt.Commit();
+		Escrever("txtConquista", (string)Conquistas.conquistas[n]["nome"]);
 	}
 	// The game scenes store "dino", "partidas", and each win as "<tema>_<nivel>" set to 1.
 	private bool Ganhou(Hashtable conquista){
@@ -104,6 +100,14 @@ public class Menu : MonoBehaviour {
 			case "tema": return System.Array.TrueForAll(niveis, nivel => PlayerPrefs.GetInt(conquista["tema"] + "_" + nivel) == 1);
 			default: return System.Array.TrueForAll(temas, tema => PlayerPrefs.GetInt(tema + "_" + niveis[numA]) == 1);
 		}
+	}
+	#endregion
+	
+	#region Utils
+	private void Escrever(string nome, string texto){
+		tk2dTextMesh txt = GameObject.Find(nome).GetComponent<tk2dTextMesh>();
+		txt.text = texto;
+		txt.Commit();
 	}
 	#endregion
 }

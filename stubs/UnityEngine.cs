@@ -72,7 +72,7 @@ namespace UnityEngine {
 	}
 	
 	public class AnimationState {
-		public float speed = 1;
+		public float speed;
 	}
 	
 	public class Animation : Component {
