@@ -35,9 +35,9 @@ public class Botao : MonoBehaviour {
 			System.Reflection.MethodInfo theMethod = this.GetType().GetMethod( this.name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			theMethod.Invoke(this, null);
 		}else{
-			string __propertyOrMethod = this.name.Split('_')[0];
+			string methodName = this.name.Split('_')[0];
 			int paramOne = int.Parse(this.name.Split('_')[1]);
-			System.Reflection.MethodInfo theMethod = this.GetType().GetMethod( __propertyOrMethod, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			System.Reflection.MethodInfo theMethod = this.GetType().GetMethod( methodName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			theMethod.Invoke(this, new object[]{paramOne});
 		}
 		
